@@ -473,7 +473,7 @@ namespace PDFCovert
         public void doprint()
         {
             FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.Description = "请选择ppt文件所在的文件夹";
+            dialog.Description = "请选择PDF文件所在的文件夹";
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 DirectoryInfo thisDirectory = new DirectoryInfo(dialog.SelectedPath);
