@@ -1,9 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XWPF.UserModel;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
@@ -24,9 +28,14 @@ namespace PDFCovert.Tests
             return folder;
         }
 
-        public static string Label(Form1 form, string name)
+        public static Control Find(Form1 form, string name)
         {
-            return form.Controls.Find(name, true)[0].Text;
+            return form.Controls.Find(name, true)[0];
+        }
+
+        public static ThreadStart Job(Form1 form, string name)
+        {
+            return (ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), form, name);
         }
 
         // The open-file dialog: the full path typed into its File name box, then Return.
@@ -35,7 +44,7 @@ namespace PDFCovert.Tests
             Run(job, "search --sync --onlyvisible --name \"^File name:$\"", "type --delay 20 " + path, "key Return");
         }
 
-        // The folder dialog: its tree's root, Desktop, is the folder; that node is selected, then OK.
+        // The folder dialog: its tree's root, Desktop, is the folder; that node is clicked, then OK.
         public static void RunWithFolder(ThreadStart job, string folder)
         {
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", folder);
@@ -50,7 +59,7 @@ namespace PDFCovert.Tests
             foreach (string answer in answers)
             {
                 Thread.Sleep(1000);
-                Process xdotool = Process.Start(new ProcessStartInfo("xdotool", answer) { UseShellExecute = false });
+                Process xdotool = Process.Start(new ProcessStartInfo("xdotool", answer) { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.True(xdotool.WaitForExit(20000), "no dialog to answer");
             }
             Assert.True(thread.Join(60000), "the job did not end");
@@ -67,11 +76,29 @@ namespace PDFCovert.Tests
             File.WriteAllBytes(path, builder.Build());
         }
 
-        public static string[] PdfPages(string path)
+        // The text of a file the jobs write, a page, sheet or slide an entry; a Word file has one.
+        public static string[] Pages(string path)
         {
-            using (PdfDocument pdf = PdfDocument.Open(path))
+            using (FileStream stream = File.OpenRead(path))
             {
-                return pdf.GetPages().Select(page => page.Text).ToArray();
+                if (path.EndsWith(".pdf"))
+                {
+                    using (PdfDocument pdf = PdfDocument.Open(stream))
+                    {
+                        return pdf.GetPages().Select(page => page.Text).ToArray();
+                    }
+                }
+                if (path.EndsWith(".doc"))
+                {
+                    return new[] { string.Join("\n", new XWPFDocument(stream).Paragraphs.Select(p => p.Text)) };
+                }
+                if (path.EndsWith(".xls"))
+                {
+                    HSSFWorkbook workbook = new HSSFWorkbook(stream);
+                    return Enumerable.Range(0, workbook.NumberOfSheets).Select(i => string.Join("\n", workbook.GetSheetAt(i).Cast<IRow>().Select(row => row.GetCell(0).StringCellValue))).ToArray();
+                }
+                ZipArchive zip = new ZipArchive(stream);
+                return zip.Entries.Where(e => e.FullName.StartsWith("ppt/slides/slide")).OrderBy(e => e.FullName).Select(e => new StreamReader(e.Open()).ReadToEnd()).ToArray();
             }
         }
     }
