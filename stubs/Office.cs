@@ -46,12 +46,14 @@ namespace Aspose
             File.WriteAllBytes(filename, builder.Build());
         }
 
-        // Breaks a line at spaces into pieces of at most 95 characters, about the page's width.
+        // Breaks a line at spaces into pieces of at most 95 characters, about the page's width;
+        // a tab, which the font does not hold, becomes a space.
         private static IEnumerable<string> Wrap(string line)
         {
-            return Regex.Matches(line, ".{1,95}(\\s|$)|\\S{95}|^$").Cast<Match>().Select(m => m.Value.TrimEnd());
+            return Regex.Matches(line.Replace('\t', ' '), ".{1,95}(\\s|$)|\\S{95}|^$").Cast<Match>().Select(m => m.Value.TrimEnd());
         }
 
+        // Shared by the readers: a stream of a compound file, and whether a file is a zip package.
         public static byte[] ReadStream(POIFSFileSystem fs, string name)
         {
             byte[] data = new byte[((DocumentEntry)fs.Root.GetEntry(name)).Size];
