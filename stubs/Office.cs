@@ -52,8 +52,11 @@ namespace Aspose
         {
             return Regex.Matches(line.Replace('\t', ' '), ".{1,95}(\\s|$)|\\S{95}|^$").Cast<Match>().Select(m => m.Value.TrimEnd());
         }
+    }
 
-        // Shared by the readers: a stream of a compound file, and whether a file is a zip package.
+    // Shared by the readers: a stream of a compound file, and whether a file is a zip package.
+    internal static class OfficeFile
+    {
         public static byte[] ReadStream(POIFSFileSystem fs, string name)
         {
             byte[] data = new byte[((DocumentEntry)fs.Root.GetEntry(name)).Size];
@@ -84,7 +87,7 @@ namespace Aspose.Words
         public Document(string filename)
         {
             byte[] data = File.ReadAllBytes(filename);
-            if (PdfText.IsZip(data))
+            if (OfficeFile.IsZip(data))
             {
                 foreach (XWPFParagraph paragraph in new XWPFDocument(new MemoryStream(data)).Paragraphs)
                 {
@@ -94,8 +97,8 @@ namespace Aspose.Words
             else
             {
                 POIFSFileSystem fs = new POIFSFileSystem(new MemoryStream(data));
-                byte[] word = PdfText.ReadStream(fs, "WordDocument");
-                byte[] table = PdfText.ReadStream(fs, (BitConverter.ToUInt16(word, 0x0A) & 0x0200) != 0 ? "1Table" : "0Table");
+                byte[] word = OfficeFile.ReadStream(fs, "WordDocument");
+                byte[] table = OfficeFile.ReadStream(fs, (BitConverter.ToUInt16(word, 0x0A) & 0x0200) != 0 ? "1Table" : "0Table");
                 // The Clx at fcClx: Prc entries (0x01), then the Pcdt (0x02) holding the piece table.
                 int pos = BitConverter.ToInt32(word, 0x01A2);
                 while (table[pos] == 1)
@@ -184,7 +187,7 @@ namespace Aspose.Slides
         public Presentation(string filename)
         {
             byte[] data = File.ReadAllBytes(filename);
-            if (PdfText.IsZip(data))
+            if (OfficeFile.IsZip(data))
             {
                 XNamespace a = "http://schemas.openxmlformats.org/drawingml/2006/main";
                 using (ZipArchive zip = new ZipArchive(new MemoryStream(data)))
@@ -198,7 +201,7 @@ namespace Aspose.Slides
             }
             else
             {
-                byte[] document = PdfText.ReadStream(new POIFSFileSystem(new MemoryStream(data)), "PowerPoint Document");
+                byte[] document = OfficeFile.ReadStream(new POIFSFileSystem(new MemoryStream(data)), "PowerPoint Document");
                 ReadRecords(document, 0, document.Length, null);
             }
         }
@@ -218,13 +221,10 @@ namespace Aspose.Slides
                     inner = new List<string>();
                     slides.Add(inner);
                 }
-                if (slide != null && type == 0x0FA0)
+                if (slide != null && (type == 0x0FA0 || type == 0x0FA8))
                 {
-                    slide.AddRange(Encoding.Unicode.GetString(document, pos + 8, length).Split('\r', '\v'));
-                }
-                if (slide != null && type == 0x0FA8)
-                {
-                    slide.AddRange(Encoding.GetEncoding(28591).GetString(document, pos + 8, length).Split('\r', '\v'));
+                    Encoding encoding = type == 0x0FA0 ? Encoding.Unicode : Encoding.GetEncoding(28591);
+                    slide.AddRange(encoding.GetString(document, pos + 8, length).Split('\r', '\v'));
                 }
                 if (version == 0x0F)
                 {
