@@ -44,6 +44,22 @@ namespace PDFCovert
             InitializeComponent();
         }
 
+        // The jobs run on worker threads, but a control belongs to the thread that made its
+        // window: each write is handed to that thread and done there, one at a time, while the
+        // worker waits. Before the window is made or once it is closed, nothing serves that
+        // thread, and the write is done on the calling thread, so a run goes on to its end.
+        private void runonui(MethodInvoker write)
+        {
+            if (this.InvokeRequired && this.IsHandleCreated)
+            {
+                this.Invoke(write);
+            }
+            else
+            {
+                write();
+            }
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
             //注册证书
@@ -68,9 +84,9 @@ namespace PDFCovert
             // from listBox1.
             PrinterSettings.StringCollection printers = PrinterSettings.InstalledPrinters;
             PrintDocument pd = new PrintDocument();
-            // The worker threads started by the buttons write straight to labels and the progress
-            // bar, and this turns off the cross-thread check that would otherwise throw on those
-            // writes.
+            // The worker threads started by the buttons write to labels and the progress bar
+            // through runonui; this turns off the cross-thread check for what they only read, such
+            // as the printer chosen in listBox1.
             Control.CheckForIllegalCrossThreadCalls = false;
             // If reading the printers fails, the form still opens, with the list empty or partly
             // filled.
@@ -95,7 +111,7 @@ namespace PDFCovert
         {
             try
             {
-                label3.Text = "";
+                runonui(() => label3.Text = "");
                 OpenFileDialog oFD = new OpenFileDialog();
                 oFD.Title = "选择要传的文件";
                 oFD.InitialDirectory = "d:\\";
@@ -105,20 +121,20 @@ namespace PDFCovert
                 oFD.Filter = System.Text.RegularExpressions.Regex.Replace(sFileType, "\\s", "");
                 if (oFD.ShowDialog() == DialogResult.OK)
                 {
-                    label3.Text = "开始转换";
+                    runonui(() => label3.Text = "开始转换");
                     Document doc = new Document(oFD.FileName);
                     // Swaps the extension in the path, so "d:\a\report.pdf" gives
                     // "d:\a\report.doc" in the same folder as the source.
                     string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".doc");
                     doc.Save(filename, Aspose.Pdf.SaveFormat.Doc);
-                    label3.Text = "转换完成，文件路径:"+filename;
+                    runonui(() => label3.Text = "转换完成，文件路径:"+filename);
                 }
             }
             catch
             {
                 // Any failure in the dialog, loading or saving ends in this one message, and the
                 // thread then exits.
-                label3.Text = "发生错误，可能不支持该文档";
+                runonui(() => label3.Text = "发生错误，可能不支持该文档");
             }
         }
         private void pdftoword_Click(object sender, EventArgs e)  //pdftoword
@@ -137,7 +153,7 @@ namespace PDFCovert
         {
             try
             {
-                label3.Text = "";
+                runonui(() => label3.Text = "");
                 OpenFileDialog oFD = new OpenFileDialog();
                 oFD.Title = "选择要传的文件";
                 oFD.InitialDirectory = "d:\\";
@@ -145,16 +161,16 @@ namespace PDFCovert
                 oFD.Filter = System.Text.RegularExpressions.Regex.Replace(sFileType, "\\s", "");
                 if (oFD.ShowDialog() == DialogResult.OK)
                 {
-                    label3.Text = "开始转换";
+                    runonui(() => label3.Text = "开始转换");
                     Document doc = new Document(oFD.FileName);
                     string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".xls");
                     doc.Save(filename, Aspose.Pdf.SaveFormat.Excel);
-                    label3.Text = "转换完成，文件路径:" + filename;
+                    runonui(() => label3.Text = "转换完成，文件路径:" + filename);
                 }
             }
             catch
             {
-                label3.Text = "发生错误，可能不支持该文档";
+                runonui(() => label3.Text = "发生错误，可能不支持该文档");
             }
         }
         private void pdftoexcel_Click(object sender, EventArgs e)//pdftoexcel
@@ -169,7 +185,7 @@ namespace PDFCovert
         {
             try
             {
-                label3.Text = "";
+                runonui(() => label3.Text = "");
                 OpenFileDialog oFD = new OpenFileDialog();
                 oFD.Title = "选择要传的文件";
                 oFD.InitialDirectory = "d:\\";
@@ -177,16 +193,16 @@ namespace PDFCovert
                 oFD.Filter = System.Text.RegularExpressions.Regex.Replace(sFileType, "\\s", "");
                 if (oFD.ShowDialog() == DialogResult.OK)
                 {
-                    label3.Text = "开始转换";
+                    runonui(() => label3.Text = "开始转换");
                     Document doc = new Document(oFD.FileName);
-                    string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".ppt");
+                    string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".pptx");
                     doc.Save(filename, Aspose.Pdf.SaveFormat.Pptx);
-                    label3.Text = "转换完成，文件路径:" + filename;
+                    runonui(() => label3.Text = "转换完成，文件路径:" + filename);
                 }
             }
             catch
             {
-                label3.Text = "发生错误，可能不支持该文档";
+                runonui(() => label3.Text = "发生错误，可能不支持该文档");
             }
         }
         private void pdfppt_Click(object sender, EventArgs e) //pdfppt--
@@ -201,7 +217,7 @@ namespace PDFCovert
         {
             try
             {
-                label3.Text = "";
+                runonui(() => label3.Text = "");
                 OpenFileDialog oFD = new OpenFileDialog();
                 oFD.Title = "选择要传的文件";
                 oFD.InitialDirectory = "d:\\";
@@ -213,33 +229,33 @@ namespace PDFCovert
                     // three tests are independent and a normal extension meets only one of them.
                     if (Path.GetExtension(oFD.FileName).Contains("doc"))
                     {
-                        label3.Text = "开始转换";
+                        runonui(() => label3.Text = "开始转换");
                         Aspose.Words.Document doc = new Aspose.Words.Document(oFD.FileName);
                         string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".pdf");
                         doc.Save(filename, Aspose.Words.SaveFormat.Pdf);
-                        label3.Text = "转换完成，文件路径:" + filename;
+                        runonui(() => label3.Text = "转换完成，文件路径:" + filename);
                     }
                     if (Path.GetExtension(oFD.FileName).Contains("xls"))
                     {
-                        label3.Text = "开始转换";
+                        runonui(() => label3.Text = "开始转换");
                         Aspose.Cells.Workbook doc = new Aspose.Cells.Workbook(oFD.FileName);
                         string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".pdf");
                         doc.Save(filename, Aspose.Cells.SaveFormat.Pdf);
-                        label3.Text = "转换完成，文件路径:" + filename;
+                        runonui(() => label3.Text = "转换完成，文件路径:" + filename);
                     }
                     if (Path.GetExtension(oFD.FileName).Contains("ppt"))
                     {
-                        label3.Text = "开始转换";
+                        runonui(() => label3.Text = "开始转换");
                         Aspose.Slides.Presentation doc = new Aspose.Slides.Presentation(oFD.FileName);
                         string filename = oFD.FileName.Replace(Path.GetExtension(oFD.FileName), ".pdf");
                         doc.Save(filename, Aspose.Slides.Export.SaveFormat.Pdf);
-                        label3.Text = "转换完成，文件路径:" + filename;
+                        runonui(() => label3.Text = "转换完成，文件路径:" + filename);
                     }
                 }
             }
             catch
             {
-                label3.Text = "发生错误，可能不支持该文档";
+                runonui(() => label3.Text = "发生错误，可能不支持该文档");
             }
         }
         private void converttoPDF_Click(object sender, EventArgs e)// converttoPDF 
@@ -264,10 +280,10 @@ namespace PDFCovert
                 // With Maximum set to the file count and index starting at 1, the bar reaches
                 // Maximum only when every file converts; a failed file leaves the bar where it
                 // was. An empty folder gives Maximum 0, the loop does not run, and the finish
-                // message still shows.
+                // message still shows; it says whether every file converted.
                 int pdfcount = thisDirectory.GetFiles("*.pdf").Length;
                 int index = 1;
-                this.progressBar1.Maximum = pdfcount;
+                runonui(() => this.progressBar1.Maximum = pdfcount);
                 //创建目录
                 foldername = thisDirectory.FullName + "\\word\\";
                 // Output goes to a "word" subfolder of the chosen folder. GetFiles looks only at
@@ -279,22 +295,24 @@ namespace PDFCovert
                 {
                     try
                     {
-                        label4.Text = "开始转换";
+                        runonui(() => label4.Text = "开始转换");
                         Document doc = new Document(file.FullName);
                         // "a.pdf" in the chosen folder becomes "<folder>\word\a.doc".
-                        string newfilename = foldername + file.Name.Replace(".pdf", ".doc");
+                        string newfilename = foldername + file.Name.Replace(file.Extension, ".doc");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Doc);
-                        this.progressBar1.Value = index;
+                        // Another run started meanwhile may have set a lower Maximum; the value
+                        // stays within it.
+                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                         index++;
                     }
                     catch
                     {
                         // A failing file does not stop the batch; this message is overwritten when
                         // the next file starts and by the final message.
-                        label4.Text = "发生错误";
+                        runonui(() => label4.Text = "发生错误");
                     }
                 }
-                label4.Text = "转换全部完成,文件存放在:" + foldername;
+                runonui(() => label4.Text = (index > pdfcount ? "转换全部完成" : "转换结束,有文件发生错误") + ",文件存放在:" + foldername);
             }
         }
         private void pdfstowords_Click(object sender, EventArgs e)//pdfstowords
@@ -323,25 +341,25 @@ namespace PDFCovert
                 // level, so creating the folder does not change the count.
                 int pdfcount = thisDirectory.GetFiles("*.pdf").Length;
                 int index = 1;
-                this.progressBar1.Maximum = pdfcount;
+                runonui(() => this.progressBar1.Maximum = pdfcount);
                 FileInfo[] files = thisDirectory.GetFiles("*.pdf");
                 foreach (System.IO.FileInfo file in files)
                 {
                     try
                     {
-                        label4.Text = "开始转换";
+                        runonui(() => label4.Text = "开始转换");
                         Document doc = new Document(file.FullName);
-                        string newfilename = foldername + file.Name.Replace(".pdf", ".xls");
+                        string newfilename = foldername + file.Name.Replace(file.Extension, ".xls");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Excel);
-                        this.progressBar1.Value = index;
+                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                         index++;
                     }
                     catch
                     {
-                        label4.Text = "发生错误";
+                        runonui(() => label4.Text = "发生错误");
                     }
                 }
-                label4.Text = "转换全部完成,文件存放在:" + foldername;
+                runonui(() => label4.Text = (index > pdfcount ? "转换全部完成" : "转换结束,有文件发生错误") + ",文件存放在:" + foldername);
             }
         }
         private void pdfstoexcels_Click(object sender, EventArgs e) //pdfstoexcels
@@ -366,25 +384,25 @@ namespace PDFCovert
                 if (!Directory.Exists(foldername)) Directory.CreateDirectory(foldername);
                 int pdfcount = thisDirectory.GetFiles("*.pdf").Length;
                 int index = 1;
-                this.progressBar1.Maximum = pdfcount;
+                runonui(() => this.progressBar1.Maximum = pdfcount);
                 FileInfo[] files = thisDirectory.GetFiles("*.pdf");
                 foreach (System.IO.FileInfo file in files)
                 {
                     try
                     {
-                        label4.Text = "开始转换";
+                        runonui(() => label4.Text = "开始转换");
                         Document doc = new Document(file.FullName);
-                        string newfilename = foldername + file.Name.Replace(".pdf", ".ppt");
+                        string newfilename = foldername + file.Name.Replace(file.Extension, ".pptx");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Pptx);
-                        this.progressBar1.Value = index;
+                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                         index++;
                     }
                     catch
                     {
-                        label4.Text = "发生错误";
+                        runonui(() => label4.Text = "发生错误");
                     }
                 }
-                label4.Text = "转换全部完成,文件存放在:" + foldername;
+                runonui(() => label4.Text = (index > pdfcount ? "转换全部完成" : "转换结束,有文件发生错误") + ",文件存放在:" + foldername);
             }
         }
         private void pdfstoppts_Click(object sender, EventArgs e) //pdfstoppts 
@@ -417,7 +435,7 @@ namespace PDFCovert
                     if (officefile.Extension.Contains("doc") || officefile.Extension.Contains("xls") || officefile.Extension.Contains("ppt")) pdfcount++;
                 }
                 int index = 1;
-                this.progressBar1.Maximum = pdfcount;
+                runonui(() => this.progressBar1.Maximum = pdfcount);
                 FileInfo[] files = thisDirectory.GetFiles();
                 foreach (System.IO.FileInfo file in files)
                 {
@@ -425,40 +443,40 @@ namespace PDFCovert
                     {
                         if (file.Extension.Contains("doc"))
                         {
-                            label4.Text = "开始转换";
+                            runonui(() => label4.Text = "开始转换");
                             Aspose.Words.Document doc = new Aspose.Words.Document(file.FullName);
                             // "b.xlsx" becomes "<folder>\pdf\b.pdf"; "b.doc" and "b.xls" in one
                             // folder map to the same output path.
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Words.SaveFormat.Pdf);
-                            this.progressBar1.Value = index;
+                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                             index++;
                         }
                         if (file.Extension.Contains("xls"))
                         {
-                            label4.Text = "开始转换";
+                            runonui(() => label4.Text = "开始转换");
                             Aspose.Cells.Workbook doc = new Aspose.Cells.Workbook(file.FullName);
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Cells.SaveFormat.Pdf);
-                            this.progressBar1.Value = index;
+                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                             index++;
                         }
                         if (file.Extension.Contains("ppt"))
                         {
-                            label4.Text = "开始转换";
+                            runonui(() => label4.Text = "开始转换");
                             Aspose.Slides.Presentation doc = new Aspose.Slides.Presentation(file.FullName);
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Slides.Export.SaveFormat.Pdf);
-                            this.progressBar1.Value = index;
+                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                             index++;
                         }
                     }
                     catch
                     {
-                        label4.Text = "发生错误";
+                        runonui(() => label4.Text = "发生错误");
                     }
                 }
-                label4.Text = "转换全部完成,文件存放在:" + foldername;
+                runonui(() => label4.Text = (index > pdfcount ? "转换全部完成" : "转换结束,有文件发生错误") + ",文件存放在:" + foldername);
             }
         }
         private void convertpdfs_Click(object sender, EventArgs e) //convertpdfs--
@@ -478,36 +496,43 @@ namespace PDFCovert
             {
                 DirectoryInfo thisDirectory = new DirectoryInfo(dialog.SelectedPath);
                 // Maximum is the number of PDFs found, and only successfully printed files advance
-                // the bar.
+                // the bar and index; the final message says whether every file was printed.
                 int pptcount = thisDirectory.GetFiles("*.pdf").Length;
                 int index = 1;
-                this.progressBar1.Maximum = pptcount;
+                runonui(() => this.progressBar1.Maximum = pptcount);
                 FileInfo[] files = thisDirectory.GetFiles("*.pdf");
                 foreach (System.IO.FileInfo file in files)
                 {
                     try
                     {
-                        label5.Text = "开始打印";
+                        runonui(() => label5.Text = "开始打印");
                         // A new PrinterSettings is built per file from whatever is selected in
                         // listBox1 at that moment.
                         PrinterSettings printset = new PrinterSettings();//创建打印类
                         // With no printer selected, SelectedItem is null and ToString throws; the
-                        // empty catch then skips that file without any message.
+                        // catch then skips that file, and the final message tells of it.
                         printset.PrinterName = listBox1.SelectedItem.ToString();//指定使用的打印机
                         printset.Copies = 1; //打印份数
                         PdfViewer PV = new PdfViewer();
-                        PV.BindPdf(file.FullName);
-                        PV.PrintDocumentWithSettings(printset);
-                        // Releases the bound PDF before the next file is bound.
-                        PV.Close();
-                        this.progressBar1.Value = index;
+                        try
+                        {
+                            PV.BindPdf(file.FullName);
+                            PV.PrintDocumentWithSettings(printset);
+                        }
+                        finally
+                        {
+                            // Releases the bound PDF before the next file is bound, also when
+                            // binding or printing throws.
+                            PV.Close();
+                        }
+                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
                         index++;
                     }
                     catch
                     {
                     }
                 }
-                label5.Text = "打印完成";
+                runonui(() => label5.Text = index > pptcount ? "打印完成" : "打印结束,有文件发生错误");
             }
         }
         private void print_Click(object sender, EventArgs e)//print

@@ -3,7 +3,6 @@
 // NPOI's HSSF, and PowerPoint output as a small .pptx package written here.
 // No served package writes Word's 97-2003 binary format, so SaveFormat.Doc writes Office Open
 // XML under the .doc name that the caller gives; Word and LibreOffice open it by its content.
-// Likewise SaveFormat.Pptx writes a .pptx package under whatever name the caller gives.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -203,7 +202,10 @@ namespace Aspose.Pdf.Facades
 
         public void Close()
         {
-            pdf.Dispose();
+            if (pdf != null)
+            {
+                pdf.Dispose();
+            }
         }
     }
 }

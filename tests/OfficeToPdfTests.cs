@@ -60,7 +60,7 @@ namespace PDFCovert.Tests
             Ui.WritePdf(Path.Combine(folder, "slides.pdf"), "new slide one", "new slide two");
             Form1 pdfToPpt = new Form1();
             Ui.RunWithFile(pdfToPpt.dopdftoppt, Path.Combine(folder, "slides.pdf"));
-            File.Move(Path.Combine(folder, "slides.ppt"), Path.Combine(folder, "p2.pptx"));
+            File.Move(Path.Combine(folder, "slides.pptx"), Path.Combine(folder, "p2.pptx"));
             File.Delete(Path.Combine(folder, "slides.pdf"));
             File.WriteAllText(Path.Combine(folder, "broken.docx"), "not a document");
             Form1 form = new Form1();
@@ -73,7 +73,7 @@ namespace PDFCovert.Tests
             Assert.Equal(new[] { "first sheet", "second 42" }, Ui.Pages(Path.Combine(output, "x2.pdf")));
             Assert.Equal(new[] { "Legacy slide one", "Legacy slide two" }, Ui.Pages(Path.Combine(output, "p1.pdf")));
             Assert.Equal(new[] { "new slide one", "new slide two" }, Ui.Pages(Path.Combine(output, "p2.pdf")).Select(page => page.Trim()));
-            Assert.Equal("转换全部完成,文件存放在:" + folder + "\\pdf\\", Ui.Find(form, "label4").Text);
+            Assert.Equal("转换结束,有文件发生错误,文件存放在:" + folder + "\\pdf\\", Ui.Find(form, "label4").Text);
             Assert.Equal(6, ((ProgressBar)Ui.Find(form, "progressBar1")).Value);
         }
     }

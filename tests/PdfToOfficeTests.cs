@@ -10,7 +10,7 @@ namespace PDFCovert.Tests
         [Theory]
         [InlineData("dopdftoword", ".doc")]
         [InlineData("dopdftoexcel", ".xls")]
-        [InlineData("dopdftoppt", ".ppt")]
+        [InlineData("dopdftoppt", ".pptx")]
         public void OnePdfIsConvertedBesideIt(string job, string extension)
         {
             string folder = Ui.NewFolder();
@@ -33,11 +33,12 @@ namespace PDFCovert.Tests
             Assert.Equal("发生错误，可能不支持该文档", Ui.Find(form, "label3").Text);
         }
 
-        // A broken PDF among two good ones: the good two are converted, and the batch goes on.
+        // A broken PDF among two good ones: the good two are converted, the batch goes on, and
+        // the finish message tells of the error.
         [Theory]
         [InlineData("dopdfstowords", "word", ".doc")]
         [InlineData("dopdfstoexcels", "excel", ".xls")]
-        [InlineData("dopdfstoppts", "ppt", ".ppt")]
+        [InlineData("dopdfstoppts", "ppt", ".pptx")]
         public void FolderOfPdfsIsConvertedIntoASubfolder(string job, string subfolder, string extension)
         {
             string folder = Ui.NewFolder();
@@ -52,7 +53,7 @@ namespace PDFCovert.Tests
             Assert.Contains("alpha page one", text);
             Assert.Contains("beta page two", text);
             Assert.Contains("gamma page one", text);
-            Assert.Equal("转换全部完成,文件存放在:" + folder + "\\" + subfolder + "\\", Ui.Find(form, "label4").Text);
+            Assert.Equal("转换结束,有文件发生错误,文件存放在:" + folder + "\\" + subfolder + "\\", Ui.Find(form, "label4").Text);
             Assert.Equal(2, ((ProgressBar)Ui.Find(form, "progressBar1")).Value);
         }
     }

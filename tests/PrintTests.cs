@@ -45,5 +45,17 @@ namespace PDFCovert.Tests
             }
             Assert.Equal(new[] { "alphaprintedpage", "betaprintedpage" }, texts.Select(text => text.Replace(" ", "")).OrderBy(text => text));
         }
+
+        // With no printer chosen in the list, no file is printed, and the finish message says so.
+        [Fact]
+        public void PrintingWithNoPrinterChosenTellsOfTheError()
+        {
+            string folder = Ui.NewFolder();
+            Ui.WritePdf(Path.Combine(folder, "a.pdf"), "alpha printed page");
+            Form1 form = new Form1();
+            Ui.RunWithFolder(form.doprint, folder);
+            Assert.Equal("打印结束,有文件发生错误", Ui.Find(form, "label5").Text);
+            Assert.Equal(0, ((ProgressBar)Ui.Find(form, "progressBar1")).Value);
+        }
     }
 }
