@@ -60,6 +60,13 @@ namespace PDFCovert
             }
         }
 
+        // Shows index on progressBar1. Another run started meanwhile may have set a lower
+        // Maximum; the value stays within it.
+        private void showprogress(int index)
+        {
+            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
             //注册证书
@@ -300,9 +307,7 @@ namespace PDFCovert
                         // "a.pdf" in the chosen folder becomes "<folder>\word\a.doc".
                         string newfilename = foldername + file.Name.Replace(file.Extension, ".doc");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Doc);
-                        // Another run started meanwhile may have set a lower Maximum; the value
-                        // stays within it.
-                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                        showprogress(index);
                         index++;
                     }
                     catch
@@ -351,7 +356,7 @@ namespace PDFCovert
                         Document doc = new Document(file.FullName);
                         string newfilename = foldername + file.Name.Replace(file.Extension, ".xls");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Excel);
-                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                        showprogress(index);
                         index++;
                     }
                     catch
@@ -394,7 +399,7 @@ namespace PDFCovert
                         Document doc = new Document(file.FullName);
                         string newfilename = foldername + file.Name.Replace(file.Extension, ".pptx");
                         doc.Save(newfilename, Aspose.Pdf.SaveFormat.Pptx);
-                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                        showprogress(index);
                         index++;
                     }
                     catch
@@ -449,7 +454,7 @@ namespace PDFCovert
                             // folder map to the same output path.
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Words.SaveFormat.Pdf);
-                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                            showprogress(index);
                             index++;
                         }
                         if (file.Extension.Contains("xls"))
@@ -458,7 +463,7 @@ namespace PDFCovert
                             Aspose.Cells.Workbook doc = new Aspose.Cells.Workbook(file.FullName);
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Cells.SaveFormat.Pdf);
-                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                            showprogress(index);
                             index++;
                         }
                         if (file.Extension.Contains("ppt"))
@@ -467,7 +472,7 @@ namespace PDFCovert
                             Aspose.Slides.Presentation doc = new Aspose.Slides.Presentation(file.FullName);
                             string newfilename = foldername + file.Name.Replace(file.Extension, ".pdf");
                             doc.Save(newfilename, Aspose.Slides.Export.SaveFormat.Pdf);
-                            runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                            showprogress(index);
                             index++;
                         }
                     }
@@ -525,7 +530,7 @@ namespace PDFCovert
                             // binding or printing throws.
                             PV.Close();
                         }
-                        runonui(() => this.progressBar1.Value = Math.Min(index, this.progressBar1.Maximum));
+                        showprogress(index);
                         index++;
                     }
                     catch
