@@ -502,9 +502,9 @@ namespace PDFCovert
                 DirectoryInfo thisDirectory = new DirectoryInfo(dialog.SelectedPath);
                 // Maximum is the number of PDFs found, and only successfully printed files advance
                 // the bar and index; the final message says whether every file was printed.
-                int pptcount = thisDirectory.GetFiles("*.pdf").Length;
+                int pdfcount = thisDirectory.GetFiles("*.pdf").Length;
                 int index = 1;
-                runonui(() => this.progressBar1.Maximum = pptcount);
+                runonui(() => this.progressBar1.Maximum = pdfcount);
                 FileInfo[] files = thisDirectory.GetFiles("*.pdf");
                 foreach (System.IO.FileInfo file in files)
                 {
@@ -537,7 +537,7 @@ namespace PDFCovert
                     {
                     }
                 }
-                runonui(() => label5.Text = index > pptcount ? "打印完成" : "打印结束,有文件发生错误");
+                runonui(() => label5.Text = index > pdfcount ? "打印完成" : "打印结束,有文件发生错误");
             }
         }
         private void print_Click(object sender, EventArgs e)//print
